@@ -59,7 +59,7 @@ namespace SetITHitWebDAVServerLicense
             {
                 string assemblyFileName = @"ITHit.WebDAV.Server.Wizard.dll";
                 string assemblyDirectory = Path.GetDirectoryName(
-                   new Uri(Assembly.GetCallingAssembly().EscapedCodeBase).LocalPath);
+                   new Uri(Assembly.GetExecutingAssembly().EscapedCodeBase).LocalPath);
                 return Assembly.LoadFrom(Path.Combine(assemblyDirectory, assemblyFileName));
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -34,6 +35,8 @@ namespace SetITHitWebDAVServerLicense.Tests
             Assert.Equal(0, Main("license"));
             Application.Idle -= close;
             Assert.Contains("License Manager", title);
+            FileNotFoundException missing = Assert.Throws<FileNotFoundException>(() => Assembly.Load("ITHit.WebDAV.Server.Wizard"));
+            Assert.StartsWith(AppContext.BaseDirectory, missing.FileName);
         }
     }
 }
